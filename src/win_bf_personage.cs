@@ -6,9 +6,9 @@ public class win_bf_personage : MonoBehaviour {
 	[SerializeField] public AudioSource audio_source=null;
 	[SerializeField] private Transform [] window=null;
 	[SerializeField] private gui_inventory_simple [] shop_inventory=null;
-	[SerializeField] private gui_button2 [] but_close=null;
-	[SerializeField] private gui_button2 [] but_buy=null;
-	[SerializeField] private gui_button2 [] but_buy_bullets=null;
+	[SerializeField] private gui_button [] but_close=null;
+	[SerializeField] private gui_button [] but_buy=null;
+	[SerializeField] private gui_button [] but_buy_bullets=null;
 	[SerializeField] private Texture2D [] down_panel_empty=null;
 	[SerializeField] private AudioClip [] sound=null;	
 	[SerializeField] private Texture2D texture_backpack=null;	
@@ -20,11 +20,11 @@ public class win_bf_personage : MonoBehaviour {
 	[SerializeField] private gui_label rank=null;
 	[SerializeField] private gui_bar bar_rank_score=null;
 	
-	[SerializeField] private gui_button2 but_play=null;
-	[SerializeField] private gui_button2 but_next_man=null;
-	[SerializeField] private gui_button2 but_prev_man=null;
+	[SerializeField] private gui_button but_play=null;
+	[SerializeField] private gui_button but_next_man=null;
+	[SerializeField] private gui_button but_prev_man=null;
 
-	[SerializeField] private gui_button2 but_backpack=null;
+	[SerializeField] private gui_button but_backpack=null;
 	[SerializeField] private gui_down_panel down_panel=null;
 	[SerializeField] private Transform arrows=null;
 	[SerializeField] private Transform man_point=null;

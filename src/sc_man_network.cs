@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// The soldier's network part; previews go without it.
+public class sc_man_network : MonoBehaviour {
+}

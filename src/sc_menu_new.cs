@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class sc_menu_new : MonoBehaviour {
+	public ClassRank[] rank;
+}
