@@ -117,9 +117,12 @@ namespace UnityEngine
 		public Color color = Color.white;
 	}
 
+	// Each renderer has a material of its own, a copy's too.
 	public class MeshRenderer : Component
 	{
-		public Material material = new Material();
+		[NonSerialized] Material own;
+
+		public Material material { get { return own ?? (own = new Material()); } }
 	}
 
 	public class Rigidbody : Component

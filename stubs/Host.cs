@@ -20,8 +20,9 @@ namespace UnityEngine
 		static List<Touch> touches_next = new List<Touch>();
 		static Vector2? click_next;
 		static double time;
+		static int sounds_shown;
 
-		// What the last frame drew, one line a draw call, and the sounds it played.
+		// What the last frame drew, one line a draw call, and the sounds played since the frame before it ended.
 		public static List<string> drawn = new List<string>();
 		public static List<string> sounds = new List<string>();
 
@@ -34,6 +35,8 @@ namespace UnityEngine
 			invokes.Clear();
 			touches_next.Clear();
 			click_next = null;
+			sounds.Clear();
+			sounds_shown = 0;
 			PhotonNetwork.isMasterClient = false;
 		}
 
@@ -43,10 +46,10 @@ namespace UnityEngine
 			Screen.height = _height;
 		}
 
-		// A touch that begins in the next frame, in Unity's coordinates (y up).
-		public static void Touch(float _x, float _y)
+		// A touch in the next frame, in Unity's coordinates (y up); it begins there unless another phase is given.
+		public static void Touch(float _x, float _y, TouchPhase _phase = TouchPhase.Began)
 		{
-			touches_next.Add(new Touch { position = new Vector2(_x, _y), phase = TouchPhase.Began });
+			touches_next.Add(new Touch { position = new Vector2(_x, _y), phase = _phase });
 		}
 
 		// A click in the next frame, in GUI coordinates (y down).
@@ -65,7 +68,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			drawn.Clear();
-			sounds.Clear();
+			sounds.RemoveRange(0, sounds_shown);
 			time += Time.deltaTime;
 			Input.touches = touches_next.ToArray();
 			touches_next.Clear();
@@ -105,6 +108,7 @@ namespace UnityEngine
 				}
 			destroy.Clear();
 			Input.touches = new Touch[0];
+			sounds_shown = sounds.Count;
 		}
 
 		// The master copy writes, the client copy reads what was written, in that order.
