@@ -230,14 +230,14 @@ public class job_tests : scene_test
 		scene.windows.OpenWindow(1);
 		ClassPlayerInfo info = scene.network.player_current_info;
 		info.weapon[0].weapon = 1;
-		info.weapon[0].clips = 2;
+		info.weapon[0].clips = 4;
 		info.armor = 1;
 		TouchGui(1700, 970);
 		Host.Frame();
 		sc_man me = scene.game.man.Last();
 		Assert.Same(scene.network.my_player_info, me.player_info);
 		Assert.Equal(new Vector3(0, 0, -10), me.transform.position);
-		Assert.Equal((1, 12, 2, 1), (me.script_weapon.weapon[0].index, me.script_weapon.weapon[0].bullets, me.script_weapon.weapon[0].clips, me.armor));
+		Assert.Equal((1, 12, 4, 1), (me.script_weapon.weapon[0].index, me.script_weapon.weapon[0].bullets, me.script_weapon.weapon[0].clips, me.armor));
 		Assert.True(GameObject.Find("Hud"));
 		Assert.False(GameObject.Find("Loadout"));
 	}
