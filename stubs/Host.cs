@@ -144,7 +144,7 @@ namespace UnityEngine
 			if (!_destroy) return;
 			_object.destroyed = true;
 			foreach (Component component in _object.components) component.destroyed = true;
-			_object.transform.SetParent(null);
+			_object.transform.Attach(null);
 		}
 	}
 }
