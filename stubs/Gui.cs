@@ -64,10 +64,9 @@ namespace UnityEngine
 			GUILayout.groups.Clear();
 		}
 
-		internal static int Record(string _what, Rect _rect, string _content, string _more = "")
+		internal static void Record(string _what, Rect _rect, string _content, string _more = "")
 		{
 			Host.drawn.Add(_what + " " + _rect + " \"" + _content + "\"" + _more + " " + color);
-			return Host.drawn.Count - 1;
 		}
 
 		internal static Rect Shift(Rect _rect)
