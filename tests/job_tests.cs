@@ -84,7 +84,7 @@ public class job_tests : scene_test
 		Assert.Equal(("rank_2", "General", Color.red), (rank.texture.name, rank.text, rank.gui_style.normal.textColor));
 		Host.Frame();
 		Assert.Equal(new[] { "rank_up" }, Host.sounds);
-		Assert.False(Drawn("Label") && Host.drawn.Any(line => line.Contains("\"General\"")));
+		Assert.DoesNotContain(Host.drawn, line => line.StartsWith("Label") && line.Contains("\"General\""));
 		for (int i = 0; i < 200 && rank.step != gui_rank.EnumStep.end; i++) Host.Frame();
 		Assert.Contains(Host.drawn, line => line.StartsWith("Label") && line.Contains("\"General\""));
 		Frames(178);
