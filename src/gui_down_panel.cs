@@ -90,7 +90,7 @@ public class gui_down_panel : MonoBehaviour {
 				GUI.DrawTexture(new Rect(temp_position.x + p + temp_set_size_tab,temp_position.y,temp_slot_size.x - (temp_set_size_tab * 2),
 							     temp_slot_size.y - (temp_set_size_tab*2)),objects[i].image);
 				else
-					GUI.DrawTexture(new Rect(temp_position.x + p + temp_set_size_tab + ((temp_slot_size.x - (temp_set_size_tab * 2)) * objects[i].image_scale / 2),
+					GUI.DrawTexture(new Rect(temp_position.x + p + temp_set_size_tab + ((temp_slot_size.x - (temp_set_size_tab * 2)) * (1 - objects[i].image_scale) / 2),
 					                         temp_position.y,
 					                         (temp_slot_size.x - (temp_set_size_tab * 2)) * objects[i].image_scale,
 					                         temp_slot_size.y - (temp_set_size_tab*2)),objects[i].image);

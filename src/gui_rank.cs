@@ -109,6 +109,7 @@ public class gui_rank : MonoBehaviour
     public void Play(int _rank)
     {
         enabled = true;
+        CancelInvoke("Reset");
         texture = script_windows.script_game.rank[_rank].image;
         text = script_windows.script_game.rank[_rank].name;
         gui_style.normal.textColor = script_windows.script_game.rank[_rank].color;

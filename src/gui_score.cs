@@ -29,7 +29,7 @@ public class gui_score : MonoBehaviour {
 		temp_size = (Screen.width + Screen.height) * size * 0.1f;
 
 		// With more than two teams each cell shrinks by a third so the extra blocks still fit.
-		if (script_network.game.game_mod [(int)script_network.type_mod].team.Length > 2) {
+		if (script_network && script_network.game.game_mod [(int)script_network.type_mod].team.Length > 2) {
 			temp_size /= 1.5f;
 		}
 	}
@@ -38,11 +38,11 @@ public class gui_score : MonoBehaviour {
 		if (script_network) { 
 			temp_pos_left = 0;
 			temp_pos_right = 0;
+			rigt_left = false;
 
 			for (int i = 0; i < script_network.game.game_mod [(int)script_network.type_mod].team.Length; i++) {
 				// The flag flips on every team, so even-indexed teams go right of the anchor and
-				// odd-indexed go left. It is not reset per frame, so the start side depends on the
-				// previous frame's last value.
+				// odd-indexed go left.
 				rigt_left = !rigt_left;
 
 				ClassGameTeam team = script_network.game.game_mod [(int)script_network.type_mod].team [i];

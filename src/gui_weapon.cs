@@ -94,7 +94,7 @@ public class gui_weapon : MonoBehaviour {
 
 			// The button is drawn invisible only to catch clicks; the textures give the visuals.
 			GUI.color = Color.clear;
-			bool b = GUI.Button (new Rect (pos.x, pos.y, slot, slot), string.Empty);
+			bool b = GUI.Button (new Rect (pos.x, pos.y, slot * size_s, slot * size_s), string.Empty);
 			GUI.color = Color.white;
 
 			if (texture) {

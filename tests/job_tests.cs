@@ -37,11 +37,13 @@ public class job_tests : scene_test
 		scene.windows.OpenWindow(1);
 		gui_down_panel panel = Find<gui_down_panel>("down_panel");
 		panel.objects[4].bar = 50;
+		panel.objects[6].image_scale = 0.8f;
 		ClickGui(300, 950);
 		Assert.True(panel.select && panel.select_num == 1);
 		Assert.Equal(new[] { "slot" }, Host.sounds);
 		Assert.True(Drawn("DrawTexture (230, 864, 192x192) \"empty_1\"") && Drawn("Box (230, 832, 32x32)"));
 		Assert.True(Drawn("DrawTexture (806, 864, 38x96) \"state_bar\" RGBA(1, 0.92, 0.02, 1)"));
+		Assert.True(Drawn("DrawTexture (1210, 864, 154x192) \"empty_6\""));
 		Host.Frame();
 		panel.scale = 8;
 		ClickGui(1400, 950);
@@ -102,6 +104,9 @@ public class job_tests : scene_test
 		Assert.True(Drawn("Label (960, 22, 180x90) \"120\" size 18 RGBA(0, 0, 1, 1)") && Drawn("Label (780, 22, 180x90) \"95\" size 18 RGBA(1, 0, 0, 1)"));
 		Assert.True(Drawn("DrawTexture (1155, 37, 60x60) \"flag_North\"") && Drawn("DrawTexture (1140, 22, 90x90) \"point_controll\" RGBA(0, 0, 1, 1)"));
 		Assert.DoesNotContain(Host.drawn, line => line.Contains("flag_South"));
+		scene.network.game.game_mod[1].team = scene.network.game.game_mod[1].team.Append(new ClassGameTeam { color = Color.green, score = 7 }).ToArray();
+		Frames(2);
+		Assert.True(Drawn("Label (960, 22, 120x60) \"120\"") && Drawn("Label (840, 22, 120x60) \"95\"") && Drawn("Label (1140, 22, 120x60) \"7\""));
 	}
 
 	[Fact]
