@@ -57,63 +57,62 @@ public class win_winner : MonoBehaviour
 		// shorter.
 		for (int j = 0; j < 5; j++)
 		{
-			sc_player_network sc_player_network = null;
+			sc_player_network temp_best = null;
 			// Players with a score at or below -10000 are never picked. Ties keep the earlier
 			// player because the comparison is strict.
-			int num = -10000;
+			int temp_best_score = -10000;
 			for (int k = 0; k < this.player_info_temp.Count; k++)
 			{
-				int num2 = this.player_info_temp[k].kills - this.player_info_temp[k].deaths;
-				if (num2 > num)
+				int temp_score = this.player_info_temp[k].kills - this.player_info_temp[k].deaths;
+				if (temp_score > temp_best_score)
 				{
-					num = num2;
-					sc_player_network = this.player_info_temp[k];
+					temp_best_score = temp_score;
+					temp_best = this.player_info_temp[k];
 				}
 			}
-			if (sc_player_network != null)
+			if (temp_best != null)
 			{
 				// Removing the pick from the temp list stops the same player being chosen again in
 				// a later pass.
-				this.player_info_temp.Remove(sc_player_network);
-				this.player_info.Add(sc_player_network);
+				this.player_info_temp.Remove(temp_best);
+				this.player_info.Add(temp_best);
 			}
 		}
 	}
 
 	private void OnGUI()
 	{
-		float num = (float)Screen.width;
-		float num2 = (float)Screen.height;
+		float temp_width = (float)Screen.width;
+		float temp_height = (float)Screen.height;
 		// Font size follows screen size, for example 1920x1080 gives 3000 / 70 = 42 (integer
 		// division).
-		int num3 = (Screen.width + Screen.height) / 70;
-		float num4 = num / 30f;
-		float fixedHeight = num2 / 10f;
+		int temp_font_size = (Screen.width + Screen.height) / 70;
+		float temp_scroll_width = temp_width / 30f;
 		// The table takes the middle half of the width and starts 40% down the screen.
-		GUILayout.BeginArea(new Rect(num / 4f, num2 / 2.5f, num / 2f, num2 * 0.5f));
+		GUILayout.BeginArea(new Rect(temp_width / 4f, temp_height / 2.5f, temp_width / 2f, temp_height * 0.5f));
 		GUI.skin = this.skin_0;
-		GUI.skin.label.fontSize = num3;
-		GUI.skin.verticalScrollbar.fixedWidth = num4;
-		GUI.skin.verticalScrollbarThumb.fixedWidth = num4;
-		GUI.skin.horizontalScrollbar.fixedHeight = num4;
-		GUI.skin.horizontalScrollbarThumb.fixedHeight = num4;
+		GUI.skin.label.fontSize = temp_font_size;
+		GUI.skin.verticalScrollbar.fixedWidth = temp_scroll_width;
+		GUI.skin.verticalScrollbarThumb.fixedWidth = temp_scroll_width;
+		GUI.skin.horizontalScrollbar.fixedHeight = temp_scroll_width;
+		GUI.skin.horizontalScrollbarThumb.fixedHeight = temp_scroll_width;
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
 		this.scroll = GUILayout.BeginScrollView(this.scroll, new GUILayoutOption[0]);
 		for (int i = 0; i < this.player_info.Count; i++)
 		{
-			sc_player_network sc_player_network = this.player_info[i];
+			sc_player_network temp_player = this.player_info[i];
 			// A player destroyed after AddTops is skipped, but the rank number still counts it.
-			if (sc_player_network)
+			if (temp_player)
 			{
 				GUILayout.BeginHorizontal("Box", new GUILayoutOption[0]);
 				GUI.color = Color.white;
 				GUILayout.Label(i + 1 + ")", new GUILayoutOption[0]);
-				if (sc_player_network.admin)
+				if (temp_player.admin)
 				{
 					GUI.color = Color.yellow;
 					GUILayout.Label("[ADMIN]", new GUILayoutOption[0]);
 				}
-				else if (!sc_player_network.player)
+				else if (!temp_player.player)
 				{
 					GUI.color = Color.cyan;
 					GUILayout.Label("[BOT]", new GUILayoutOption[0]);
@@ -124,19 +123,19 @@ public class win_winner : MonoBehaviour
 				}
 				GUI.color = Color.white;
 				// rank must be a valid index into the rank table or drawing throws.
-				GUILayout.Label(this.script_network.script_game.rank[sc_player_network.rank].image, new GUILayoutOption[]
+				GUILayout.Label(this.script_network.script_game.rank[temp_player.rank].image, new GUILayoutOption[]
 				{
-					GUILayout.Width(num2 / 8f),
-					GUILayout.Height(num2 / 16f)
+					GUILayout.Width(temp_height / 8f),
+					GUILayout.Height(temp_height / 16f)
 				});
 				GUI.color = Color.white;
-				GUILayout.Label(sc_player_network.name, new GUILayoutOption[0]);
+				GUILayout.Label(temp_player.name, new GUILayoutOption[0]);
 				GUI.color = Color.green;
-				GUILayout.Label(sc_player_network.money + " $", new GUILayoutOption[0]);
+				GUILayout.Label(temp_player.money + " $", new GUILayoutOption[0]);
 				GUI.color = Color.blue;
-				GUILayout.Label("kills - " + sc_player_network.kills, new GUILayoutOption[0]);
+				GUILayout.Label("kills - " + temp_player.kills, new GUILayoutOption[0]);
 				GUI.color = Color.red;
-				GUILayout.Label("deaths - " + sc_player_network.deaths, new GUILayoutOption[0]);
+				GUILayout.Label("deaths - " + temp_player.deaths, new GUILayoutOption[0]);
 				GUI.color = Color.white;
 				GUILayout.EndHorizontal();
 			}
