@@ -96,46 +96,42 @@ public class win_winner : MonoBehaviour
 		GUI.skin.verticalScrollbarThumb.fixedWidth = temp_scroll_width;
 		GUI.skin.horizontalScrollbar.fixedHeight = temp_scroll_width;
 		GUI.skin.horizontalScrollbarThumb.fixedHeight = temp_scroll_width;
-		GUILayout.BeginVertical(new GUILayoutOption[0]);
-		this.scroll = GUILayout.BeginScrollView(this.scroll, new GUILayoutOption[0]);
+		GUILayout.BeginVertical();
+		this.scroll = GUILayout.BeginScrollView(this.scroll);
 		for (int i = 0; i < this.player_info.Count; i++)
 		{
 			sc_player_network temp_player = this.player_info[i];
 			// A player destroyed after AddTops is skipped, but the rank number still counts it.
 			if (temp_player)
 			{
-				GUILayout.BeginHorizontal("Box", new GUILayoutOption[0]);
+				GUILayout.BeginHorizontal("Box");
 				GUI.color = Color.white;
-				GUILayout.Label(i + 1 + ")", new GUILayoutOption[0]);
+				GUILayout.Label(i + 1 + ")");
 				if (temp_player.admin)
 				{
 					GUI.color = Color.yellow;
-					GUILayout.Label("[ADMIN]", new GUILayoutOption[0]);
+					GUILayout.Label("[ADMIN]");
 				}
 				else if (!temp_player.player)
 				{
 					GUI.color = Color.cyan;
-					GUILayout.Label("[BOT]", new GUILayoutOption[0]);
+					GUILayout.Label("[BOT]");
 				}
 				else
 				{
-					GUILayout.Label("     ", new GUILayoutOption[0]);
+					GUILayout.Label("     ");
 				}
 				GUI.color = Color.white;
 				// rank must be a valid index into the rank table or drawing throws.
-				GUILayout.Label(this.script_network.script_game.rank[temp_player.rank].image, new GUILayoutOption[]
-				{
-					GUILayout.Width(temp_height / 8f),
-					GUILayout.Height(temp_height / 16f)
-				});
+				GUILayout.Label(this.script_network.script_game.rank[temp_player.rank].image, GUILayout.Width(temp_height / 8f), GUILayout.Height(temp_height / 16f));
 				GUI.color = Color.white;
-				GUILayout.Label(temp_player.name, new GUILayoutOption[0]);
+				GUILayout.Label(temp_player.name);
 				GUI.color = Color.green;
-				GUILayout.Label(temp_player.money + " $", new GUILayoutOption[0]);
+				GUILayout.Label(temp_player.money + " $");
 				GUI.color = Color.blue;
-				GUILayout.Label("kills - " + temp_player.kills, new GUILayoutOption[0]);
+				GUILayout.Label("kills - " + temp_player.kills);
 				GUI.color = Color.red;
-				GUILayout.Label("deaths - " + temp_player.deaths, new GUILayoutOption[0]);
+				GUILayout.Label("deaths - " + temp_player.deaths);
 				GUI.color = Color.white;
 				GUILayout.EndHorizontal();
 			}
