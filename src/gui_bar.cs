@@ -15,9 +15,9 @@ public class gui_bar : MonoBehaviour
 
 	private void OnGUI()
 	{
-		Rect rect = new Rect((float)Screen.width * base.transform.localPosition.x, (float)Screen.height * base.transform.localPosition.y, (float)Screen.width * base.transform.localScale.x, (float)Screen.height * base.transform.localScale.y);
+		Rect rect = new Rect(Screen.width * base.transform.localPosition.x, Screen.height * base.transform.localPosition.y, Screen.width * base.transform.localScale.x, Screen.height * base.transform.localScale.y);
 		GUI.color = this._color1;
-		GUI.DrawTexture(new Rect(rect.x, rect.y, rect.width * Mathf.Clamp((float)this.count_1 / (float)this.count_0, 0f, 1f), rect.height), this.texture);
+		GUI.DrawTexture(new Rect(rect.x, rect.y, rect.width * Mathf.Clamp((float)this.count_1 / this.count_0, 0f, 1f), rect.height), this.texture);
 		GUI.color = Color.white;
 	}
 }

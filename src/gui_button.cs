@@ -57,17 +57,17 @@ public class gui_button : MonoBehaviour
 	{
 		this.pressed = false;
 		this.down_pressed = false;
-		// Integer division before the cast, for example (1920 + 1080) / 3 = 1000.
-		this.scale = (float)((Screen.width + Screen.height) / 3);
+		// Integer division before the float assignment, for example (1920 + 1080) / 3 = 1000.
+		this.scale = (Screen.width + Screen.height) / 3;
 		// localPosition x and y are fractions of the screen, so 0.5 is the middle.
-		this.position = new Vector2((float)Screen.width * base.transform.localPosition.x, (float)Screen.height * base.transform.localPosition.y);
+		this.position = new Vector2(Screen.width * base.transform.localPosition.x, Screen.height * base.transform.localPosition.y);
 		if (this.proporce)
 		{
 			this.size = new Vector2(this.scale * base.transform.localScale.x, this.scale * base.transform.localScale.y);
 		}
 		else
 		{
-			this.size = new Vector2((float)Screen.width * base.transform.localScale.x, (float)Screen.height * base.transform.localScale.y);
+			this.size = new Vector2(Screen.width * base.transform.localScale.x, Screen.height * base.transform.localScale.y);
 		}
 		if (this.center)
 		{
@@ -85,7 +85,7 @@ public class gui_button : MonoBehaviour
 			Vector2 position = touch.position;
 			// Touch y starts at the bottom but GUI rects start at the top, so y is flipped before
 			// the hit test.
-			position.y = (float)Screen.height - position.y;
+			position.y = Screen.height - position.y;
 			if (this.rect.Contains(position))
 			{
 				if (touch.phase == TouchPhase.Began)

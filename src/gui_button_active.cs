@@ -71,30 +71,30 @@ public class gui_button_active : MonoBehaviour
 	{
 		// pressed is deliberately not cleared here because it holds the toggle state.
 		this.down_pressed = false;
-		this.scale = (float)((Screen.width + Screen.height) / 3);
+		this.scale = (Screen.width + Screen.height) / 3;
 		// one_axis sizes from the shorter screen side, so proportional buttons stay square and fit
 		// on both orientations.
 		if (this.one_axis)
 		{
 			if (Screen.width > Screen.height)
 			{
-				this.scale = (float)Screen.height;
+				this.scale = Screen.height;
 			}
 			else
 			{
-				this.scale = (float)Screen.width;
+				this.scale = Screen.width;
 			}
 		}
-		this.position = new Vector2((float)Screen.width * base.transform.localPosition.x, (float)Screen.height * base.transform.localPosition.y);
+		this.position = new Vector2(Screen.width * base.transform.localPosition.x, Screen.height * base.transform.localPosition.y);
 		if (this.one_axis)
 		{
 			if (Screen.width > Screen.height)
 			{
-				this.position = new Vector2((float)Screen.width * base.transform.localPosition.x, (float)Screen.height * base.transform.localPosition.y);
+				this.position = new Vector2(Screen.width * base.transform.localPosition.x, Screen.height * base.transform.localPosition.y);
 			}
 			else
 			{
-				this.position = new Vector2((float)Screen.width * base.transform.localPosition.x, (float)Screen.height * base.transform.localPosition.y);
+				this.position = new Vector2(Screen.width * base.transform.localPosition.x, Screen.height * base.transform.localPosition.y);
 			}
 		}
 		if (this.proporce)
@@ -103,7 +103,7 @@ public class gui_button_active : MonoBehaviour
 		}
 		else
 		{
-			this.size = new Vector2((float)Screen.width * base.transform.localScale.x, (float)Screen.height * base.transform.localScale.y);
+			this.size = new Vector2(Screen.width * base.transform.localScale.x, Screen.height * base.transform.localScale.y);
 		}
 		if (this.center)
 		{
@@ -120,7 +120,7 @@ public class gui_button_active : MonoBehaviour
 		foreach (Touch touch in Input.touches)
 		{
 			Vector2 position = touch.position;
-			position.y = (float)Screen.height - position.y;
+			position.y = Screen.height - position.y;
 			if (this.rect.Contains(position))
 			{
 				if (touch.phase == TouchPhase.Began)

@@ -12,7 +12,7 @@ public class gui_label : MonoBehaviour
 	private void OnGUI()
 	{
 		// localPosition and localScale are fractions of the screen, as in gui_button.
-		Rect rect = new Rect((float)Screen.width * base.transform.localPosition.x, (float)Screen.height * base.transform.localPosition.y, (float)Screen.width * base.transform.localScale.x, (float)Screen.height * base.transform.localScale.y);
+		Rect rect = new Rect(Screen.width * base.transform.localPosition.x, Screen.height * base.transform.localPosition.y, Screen.width * base.transform.localScale.x, Screen.height * base.transform.localScale.y);
 		if (this.texture)
 		{
 			GUI.DrawTexture(rect, this.texture);

@@ -185,7 +185,7 @@ public class gui_list_watsnew : MonoBehaviour
 
             // Rounds up, so a partly filled last row still gets a row: 7 pictures with 3 columns
             // give 3 rows. With no pictures there are no rows.
-            int slot_scale_y = (int)Mathf.Ceil((float)element[ii].armor.Length / (float)scale);
+            int slot_scale_y = (int)Mathf.Ceil((float)element[ii].armor.Length / scale);
             int count = 0;
             for (int yyy = 0; yyy < slot_scale_y; yyy++)
             {

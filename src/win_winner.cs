@@ -82,8 +82,8 @@ public class win_winner : MonoBehaviour
 
 	private void OnGUI()
 	{
-		float temp_width = (float)Screen.width;
-		float temp_height = (float)Screen.height;
+		float temp_width = Screen.width;
+		float temp_height = Screen.height;
 		// Font size follows screen size, for example 1920x1080 gives 3000 / 70 = 42 (integer
 		// division).
 		int temp_font_size = (Screen.width + Screen.height) / 70;
