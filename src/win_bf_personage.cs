@@ -96,24 +96,24 @@ public class win_bf_personage : MonoBehaviour {
 					}
 				}
 			}else if (window_index==4){
-				ClassArmor weapon = script_game.armor[current_country.armor[shop_inventory[window_index].select_num]];
-				if (script_network.CheckMoney(weapon.price, true)){					
-					script_network.AddMoney(-weapon.price, 0, false, true, 10000);
+				ClassArmor armor = script_game.armor[current_country.armor[shop_inventory[window_index].select_num]];
+				if (script_network.CheckMoney(armor.price, true)){					
+					script_network.AddMoney(-armor.price, 0, false, true, 10000);
 					PlaySound (2);
 					// Armor is written to the preview model and to the player info in one
 					// assignment, so both always match.
-					script_man.armor=script_network.player_current_info.armor = weapon.index;
+					script_man.armor=script_network.player_current_info.armor = armor.index;
 					// Buying again restores health to 100. UpdateBulletButton keeps the buy button
 					// visible while health is below 100, which makes a rebuy of the same armor a
 					// repair.
 					script_network.player_current_info.armor_health = 100;
 				}
 			}else if (window_index==5){
-				ClassArmor weapon = script_game.armor[current_country.helmet[shop_inventory[window_index].select_num]];
-				if (script_network.CheckMoney(weapon.price, true)){					
-					script_network.AddMoney(-weapon.price, 0, false, true, 10000);
+				ClassArmor helmet = script_game.armor[current_country.helmet[shop_inventory[window_index].select_num]];
+				if (script_network.CheckMoney(helmet.price, true)){					
+					script_network.AddMoney(-helmet.price, 0, false, true, 10000);
 					PlaySound (2);
-					script_man.helmet=script_network.player_current_info.helmet = weapon.index;
+					script_man.helmet=script_network.player_current_info.helmet = helmet.index;
 					script_network.player_current_info.helmet_health = 100;
 				}
 			}else if (window_index==6){
@@ -122,13 +122,13 @@ public class win_bf_personage : MonoBehaviour {
 				if (script_network.player_current_info.backpack==0){
 					script_network.script_windows.OpenWindowHelp (1, 1, null); // can't buy
 				}else{
-					ClassTakeObject weapon = script_game.take_object[current_country.inventory[shop_inventory[window_index].select_num]];
-					if (script_network.CheckMoney(weapon.price, true)){					
-						script_network.AddMoney(-weapon.price, 0, false, true, 10000);
+					ClassTakeObject take_object = script_game.take_object[current_country.inventory[shop_inventory[window_index].select_num]];
+					if (script_network.CheckMoney(take_object.price, true)){					
+						script_network.AddMoney(-take_object.price, 0, false, true, 10000);
 						PlaySound (2);
 						for (int i=0; i<script_network.player_current_info.inventory.Length; i++){
 							if (script_network.player_current_info.inventory[i]==0){
-								script_network.player_current_info.inventory[i] = weapon.index;
+								script_network.player_current_info.inventory[i] = take_object.index;
 								break;
 							}
 						}
@@ -169,13 +169,13 @@ public class win_bf_personage : MonoBehaviour {
         		but_backpack.down_pressed=false;
 
 				// One backpack per country, priced and stored as an armor entry.
-				ClassArmor weapon = script_game.armor[current_country.backpack];
-				if (script_network.CheckMoney(weapon.price, true)){					
-					script_network.AddMoney(-weapon.price, 0, false, true, 10000);
+				ClassArmor backpack = script_game.armor[current_country.backpack];
+				if (script_network.CheckMoney(backpack.price, true)){					
+					script_network.AddMoney(-backpack.price, 0, false, true, 10000);
 					PlaySound (2);
 					// Buying the backpack unlocks items and extra clips, so the bullet button
 					// state is refreshed.
-					script_man.back_pack = script_network.player_current_info.backpack = weapon.index;
+					script_man.back_pack = script_network.player_current_info.backpack = backpack.index;
 					UpdateBulletButton();
 				}
 		}
@@ -292,34 +292,34 @@ public class win_bf_personage : MonoBehaviour {
 				}
 			}else if (_window==4){
 				if (shop_inventory[_window]){
-					int [] weapon = current_country.armor;
-					for (int i=0; i<weapon.Length; i++){
+					int [] armor = current_country.armor;
+					for (int i=0; i<armor.Length; i++){
 						ClassISObject _object =new ClassISObject ();
-						_object.image = script_game.armor[weapon[i]].image;
-						_object.price = script_game.armor[weapon[i]].price;
-						_object.text_0 = script_game.armor[weapon[i]].name;
+						_object.image = script_game.armor[armor[i]].image;
+						_object.price = script_game.armor[armor[i]].price;
+						_object.text_0 = script_game.armor[armor[i]].name;
 						shop_inventory[_window].objects.Add (_object);
 					}
 				}
 			}else if (_window==5){
 				if (shop_inventory[_window]){
-					int [] weapon = current_country.helmet;
-					for (int i=0; i<weapon.Length; i++){
+					int [] helmet = current_country.helmet;
+					for (int i=0; i<helmet.Length; i++){
 						ClassISObject _object =new ClassISObject ();
-						_object.image = script_game.armor[weapon[i]].image;
-						_object.price = script_game.armor[weapon[i]].price;
-						_object.text_0 = script_game.armor[weapon[i]].name;
+						_object.image = script_game.armor[helmet[i]].image;
+						_object.price = script_game.armor[helmet[i]].price;
+						_object.text_0 = script_game.armor[helmet[i]].name;
 						shop_inventory[_window].objects.Add (_object);
 					}
 				}
 			}else if (_window==6){
 				if (shop_inventory[_window]){
-					int [] weapon = current_country.inventory;
-					for (int i=0; i<weapon.Length; i++){
+					int [] inventory = current_country.inventory;
+					for (int i=0; i<inventory.Length; i++){
 						ClassISObject _object =new ClassISObject ();
-						_object.image = script_game.take_object[weapon[i]].image;
-						_object.price = script_game.take_object[weapon[i]].price;
-						_object.text_0 = script_game.take_object[weapon[i]].name;
+						_object.image = script_game.take_object[inventory[i]].image;
+						_object.price = script_game.take_object[inventory[i]].price;
+						_object.text_0 = script_game.take_object[inventory[i]].name;
 						shop_inventory[_window].objects.Add (_object);
 					}
 				}
