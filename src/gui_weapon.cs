@@ -62,7 +62,6 @@ public class gui_weapon : MonoBehaviour {
 
 		Vector2 center = new Vector2 (Screen.width * transform.localPosition.x, Screen.height * transform.localPosition.y);
 		Vector2 textp = new Vector2 (Screen.width * text_pos.x, Screen.width * text_pos.y) * 0.1f;
-		Vector2 size = new Vector2 (Screen.width * transform.localScale.x, Screen.height * transform.localScale.y);
 		for (int i = 0; i < weapon.Count; i++) {
 
 			// Slots are spaced evenly around a circle, the first at angle zero directly below the

@@ -58,8 +58,7 @@ public class sc_controll_point : MonoBehaviour {
 		timer_respawn_vehicle_max = Random.Range (10.0f, 12.0f);
 		// One list per team of the current game mode, indexed by team number.
 		for (int a = 0; a < script_net_work.game.game_mod [(int)script_net_work.type_mod].team.Length; a++) {
-			ClassScMan teamTemp = new ClassScMan ();
-			near_mans.Add (teamTemp);
+			near_mans.Add (new ClassScMan ());
 		}
 	}
 
