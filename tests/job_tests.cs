@@ -1,4 +1,4 @@
-// One short test a job of JOBS.md, each run through the scene, frames, touches and clicks.
+// One short test for each thing the scripts do, each run through the scene, frames, touches and clicks.
 using System.Linq;
 using UnityEngine;
 using Xunit;
